@@ -6,6 +6,9 @@ namespace Bellemex.Toolbox.Services.Authentik
     public sealed partial class AuthentikRequestMany<T> : IApiResourceProviderMany<T, AuthentikList>
         where T : IApiResource
     {
+        private readonly ApiRequestParams _params;
+        private readonly AuthentikRequest<AuthentikList> _request;
+
         public AuthentikRequestMany(HttpClient httpClient, string baseUri)
         {
             this._params = new();

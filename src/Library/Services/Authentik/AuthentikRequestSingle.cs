@@ -5,6 +5,10 @@ namespace Bellemex.Toolbox.Services.Authentik
     public sealed partial class AuthentikRequestSingle<T> : IApiResourceProviderSingle<T>
         where T : IApiResource
     {
+        private readonly string? id;
+        private readonly ApiRequestParams _params;
+        private readonly AuthentikRequest<T> _request;
+
         public AuthentikRequestSingle(HttpClient httpClient, string baseUri, string? id = null)
         {
             this.id = id;

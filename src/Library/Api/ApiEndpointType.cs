@@ -1,0 +1,8 @@
+namespace Bellemex.Toolbox.Api
+{
+    public enum ApiEndpointType
+    {
+        Collection,
+        Access,
+    }
+}

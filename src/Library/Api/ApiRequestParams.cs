@@ -1,0 +1,6 @@
+namespace Bellemex.Toolbox.Api
+{
+    public sealed class ApiRequestParams : Dictionary<string, string>
+    {
+    }
+}

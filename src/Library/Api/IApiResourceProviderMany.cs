@@ -1,0 +1,7 @@
+namespace Bellemex.Toolbox.Api
+{
+    public interface IApiResourceProviderMany<T, TList> : IBellemexRunner<TList>
+        where T : IApiResource
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bellemex.Toolbox.Api
+{
+    public interface IApiResourceProviderSingle<T> : IBellemexRunner<T>
+        where T : IApiResource
+    {
+    }
+}
